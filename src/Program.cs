@@ -253,8 +253,11 @@ class App
             sw.Write(sj);
             sw.Close();
         }
-        catch(Exception)
+        catch(Exception e)
         {
+            // Niezapisany plik wynikowy jest zgłaszany, a program kończy się kodem 1.
+            Console.Error.WriteLine(fname_out + ": " + e.Message);
+            Environment.ExitCode = 1;
         }
     }
 
